@@ -1,0 +1,11 @@
+using System.Net.Sockets;
+
+
+namespace App.Trading
+{
+    public class UtilityStub
+    {
+        public UtilityStub()
+        { }
+    }
+}

@@ -1,0 +1,9 @@
+namespace MivoVex.DLL
+{
+    class DllPlaceholder
+    {
+        public DllPlaceholder()
+        {
+        }
+    }
+}

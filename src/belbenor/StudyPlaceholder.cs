@@ -1,0 +1,14 @@
+using System.Net.Sockets;
+
+
+
+namespace belbenor
+{
+    class StudyPlaceholder
+    {
+        public StudyPlaceholder()
+        {
+        
+        }
+    }
+}
