@@ -223,7 +223,7 @@ namespace App.Trading
 
         public struct CompanyInfo
         {
-            public string Name3; //名称
+            public string mc; //名称
             public string Address;        //地址
             public string Phone;        //电话
             public string ContactPerson;        //联系
